@@ -7,9 +7,9 @@ namespace ZalbeVex
     public class ApiHelper
     {
         #region Constants
-        public static string SERVER_URL = "http://reader-server.example/";
-        public static string API_URL = "http://reader-server.example/";
-        public static string BOOK_DOWNLOAD_LINK = "http://reader-server.example/Files/";
+        public static string SERVER_URL = Properties.Settings.Default.ServerUrl;
+        public static string API_URL = Properties.Settings.Default.ServerUrl;
+        public static string BOOK_DOWNLOAD_LINK = Properties.Settings.Default.ServerUrl + "Files/";
         public static string API_CUSTOMER_LOGIN = "NormeTor/Customer/Login";
         public static string API_PACKET_GETBYCUSTOMER = "NormeTor/Packet/GetByCustomer";
         public static string API_PACKET_GETOLOGY = "NormeTor/Packet/GetOlogy";

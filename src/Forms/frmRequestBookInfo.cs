@@ -4,7 +4,6 @@ using System.Net;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using CommonServices;
 using System.IO;
 using DevExpress.XtraPdfViewer;
 

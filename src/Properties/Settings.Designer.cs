@@ -14,6 +14,19 @@ namespace ZalbeVex.Properties {
 		{
 		}
 
+		/// <summary>
+		/// Address of the book service, ending in '/'; App.config points it at the server to use.
+		/// </summary>
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("http://reader-server.example/")]
+		public string ServerUrl
+		{
+			get
+			{
+				return ((string)(this["ServerUrl"]));
+			}
+		}
+
 		static Settings()
 		{
 			defaultInstance = (Settings)global::System.Configuration.SettingsBase.Synchronized(new Settings());

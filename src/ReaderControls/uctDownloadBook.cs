@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using ZalbeVex.BookEditor;
 using ZalbeVex.Forms;
 using ZalbeVex.Properties;
 using System;
