@@ -164,6 +164,8 @@ namespace ZalbeVex.Forms
                 WebResponse response = request.GetResponse();
                 DataContractJsonSerializer deserialize = new DataContractJsonSerializer(typeof(RequestPacket[]));
                 RequestPacket[] responseData = deserialize.ReadObject(response.GetResponseStream()) as RequestPacket[];
+                // Closing frees the connection; Mono keeps it busy until then.
+                response.Close();
 
                 // A one-element array whose entry has Success false is the service's error
                 // envelope, not a real packet.
@@ -205,6 +207,8 @@ namespace ZalbeVex.Forms
                 WebResponse response = request.GetResponse();
                 DataContractJsonSerializer deserialize = new DataContractJsonSerializer(typeof(RequestOlogy[]));
                 RequestOlogy[] responseData = deserialize.ReadObject(response.GetResponseStream()) as RequestOlogy[];
+                // Closing frees the connection; Mono keeps it busy until then.
+                response.Close();
 
                 // Same error-envelope rule as GetPackets: one entry with Success false.
                 if (responseData.Length == 1 && !responseData[0].Success)

@@ -55,6 +55,8 @@ namespace ZalbeVex.Forms
                 var getResponse = sendRequest.GetResponse();
                 DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestBook));
                 var getData = serialize.ReadObject(getResponse.GetResponseStream());
+                // Closing frees the connection; Mono keeps it busy until then.
+                getResponse.Close();
                 _book = getData as RequestBook;
                 // A failed lookup leaves _book holding the reply with Success false, and every
                 // button handler checks that flag and does nothing.
@@ -227,6 +229,7 @@ namespace ZalbeVex.Forms
                     var getResponse = sendRequest.GetResponse();
                     DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestBook));
                     var getData = serialize.ReadObject(getResponse.GetResponseStream());
+                    getResponse.Close();
                     RequestBook book = getData as RequestBook;
                     if (!book.Success)
                     {
@@ -277,6 +280,8 @@ namespace ZalbeVex.Forms
                 var getResponse = sendRequest.GetResponse();
                 DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestDownloadBook));
                 var getData = serialize.ReadObject(getResponse.GetResponseStream());
+                // Closing frees the connection; Mono keeps it busy until then.
+                getResponse.Close();
                 RequestDownloadBook dlnBook = getData as RequestDownloadBook;
                 if (!dlnBook.Success)
                 {
@@ -287,7 +292,7 @@ namespace ZalbeVex.Forms
                 // files.
                 string bookId = CommonFunctions.GetIDByDate(DateTime.Now);
                 string bookUrl = ApiHelper.BOOK_DOWNLOAD_LINK + dlnBook.FileName + ".pdf";
-                string fileLocation = Path.Combine(Application.StartupPath ,"Documents", bookId + ".pdf");
+                string fileLocation = Path.Combine(Authentication.DOCUMENT_PATH, bookId + ".pdf");
                 splashScreenManager1.ShowWaitForm();
                 splashScreenManager1.SetWaitFormCaption("Đang tải về...");
                 webClient = new WebClient();

@@ -165,7 +165,11 @@ namespace ZalbeVex.ReaderControls
                         lue_SelectOlogy.Properties.Columns.Add(new LookUpColumnInfo("OlogyName", "Tên gói"));
                         lue_SelectOlogy.Properties.ValueMember = "OlogyID";
                         lue_SelectOlogy.Properties.DisplayMember = "OlogyName";
+                        // Another packet leaves "ALL" chosen, and an unchanged value raises no
+                        // EditValueChanged, so that packet's search is started here.
+                        bool unchanged = Equals(lue_SelectOlogy.EditValue, dataView[0]["OlogyID"].ToString());
                         lue_SelectOlogy.EditValue = dataView[0]["OlogyID"].ToString();
+                        if (unchanged) SearchNew();
                     }
                 }
             }

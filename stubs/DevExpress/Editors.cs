@@ -61,6 +61,8 @@ namespace DevExpress.XtraEditors
 
         protected override void OnCreateControl()
         {
+            if (!LookAndFeel.UseDefaultLookAndFeel && LookAndFeel.Style == LookAndFeelStyle.UltraFlat)
+                FlatStyle = FlatStyle.Flat;
             if (ImageOptions.Image != null)
             {
                 Image = ImageOptions.Image;
@@ -68,6 +70,14 @@ namespace DevExpress.XtraEditors
                 TextImageRelation = ImageOptions.Location == ImageLocation.MiddleRight ? TextImageRelation.TextBeforeImage : TextImageRelation.ImageBeforeText;
             }
             base.OnCreateControl();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            // Windows Forms under Mono leaves out the text of a button lower than its font and borders.
+            if (ClientSize.Height < Font.Height + 10)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }
 

@@ -273,7 +273,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             DataView view = DataSource as DataView;
             if (view != null && Columns.Count == 0)
                 foreach (DataColumn column in view.Table.Columns)
-                    Columns.Add(new GridColumn { FieldName = column.ColumnName, Name = "col" + column.ColumnName, Visible = true });
+                    Columns.Add(new GridColumn { FieldName = column.ColumnName, Name = "col" + column.ColumnName, VisibleIndex = Columns.Count });
             Rebuild();
         }
 
@@ -304,18 +304,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (OptionsView.ShowAutoFilterRow && _shown.Count > 0)
             {
                 DataGridViewRow filterRow = new DataGridViewRow();
-                filterRow.CreateCells(grid);
-                for (int i = 0; i < _shown.Count; i++)
+                foreach (GridColumn column in _shown)
                 {
-                    if (_shown[i].ColumnEdit is RepositoryItemButtonEdit)
-                        filterRow.Cells[i] = new DataGridViewTextBoxCell();
                     string text;
-                    filterRow.Cells[i].Value = _filters.TryGetValue(_shown[i], out text) ? text : null;
-                    filterRow.Cells[i].ReadOnly = _shown[i].ColumnEdit != null;
+                    filterRow.Cells.Add(new DataGridViewTextBoxCell { Value = _filters.TryGetValue(column, out text) ? text : null });
                 }
                 filterRow.DefaultCellStyle.BackColor = Color.LightYellow;
                 filterRow.HeaderCell.Value = Indicator(AutoFilterRowHandle);
                 grid.Rows.Add(filterRow);
+                for (int i = 0; i < _shown.Count; i++)
+                    filterRow.Cells[i].ReadOnly = _shown[i].ColumnEdit != null;
             }
             _filling = false;
             FillRows();
@@ -343,6 +341,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     _rows.Add(rowView);
                 }
             }
+            if (_rows.Count > 0) grid.CurrentCell = grid.Rows[FirstDataRow].Cells[0];
             _filling = false;
         }
 

@@ -18,6 +18,7 @@ namespace DevExpress.XtraWaitForm
 
         public ProgressPanel()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Controls.Add(_bar);
             Controls.Add(_description);
             Controls.Add(_caption);
