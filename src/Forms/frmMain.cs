@@ -61,9 +61,10 @@ namespace ZalbeVex.Forms
             CheckLogin();
 
             // The login dialog may close without signing in. In that case the app exits instead of
-            // showing the shelf.
+            // showing the shelf, once Load is over: exiting inside Load disposes the window that is
+            // still being shown.
             if (Authentication.IS_NOT_LOGIN)
-                Application.Exit();
+                BeginInvoke(new Action(Application.Exit));
 
             UpdateCustomerInfo();
         }
@@ -183,6 +184,7 @@ namespace ZalbeVex.Forms
             try
             {
                 Book.Book_Delete(bookId);
+                BookReading.DeleteByBook(bookId);
                 return true;
             }
             catch (Exception ex)

@@ -27,9 +27,12 @@ namespace ZalbeVex.ReaderControls
 
         public void OpenPdfFile(string fileLocation, string bookId)
         {
-            _bookId = bookId;
+            // The id is kept only after loading, so the first page shown on load is not stored over
+            // the page last read.
+            _bookId = string.Empty;
             _passKey = string.IsNullOrEmpty(bookId) ? string.Empty : Book.Book_GetByID(bookId).PassKey;
             pdf_Viewer.LoadDocument(fileLocation);
+            _bookId = bookId;
             if (!string.IsNullOrEmpty(_bookId))
                 pdf_Viewer.CurrentPageNumber = BookReading.GetReadingPage(_bookId);
         }
