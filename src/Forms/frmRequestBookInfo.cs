@@ -229,6 +229,7 @@ namespace ZalbeVex.Forms
                     var getResponse = sendRequest.GetResponse();
                     DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestBook));
                     var getData = serialize.ReadObject(getResponse.GetResponseStream());
+                    // Closing frees the connection; Mono keeps it busy until then.
                     getResponse.Close();
                     RequestBook book = getData as RequestBook;
                     if (!book.Success)

@@ -208,6 +208,8 @@ namespace ZalbeVex.ReaderControls
                 _searchValue = txt_SearchContent.Text.Trim();
                 CommonFunctions.Grid_SetNull(gct_Data);
                 btn_SearchNext.Enabled = false;
+                // A search that finds nothing sets no count, so the last search's count goes here.
+                lbl_SearchResult.Text = "0 tài liệu";
                 // State is reset even when no search runs, so the grid and the Next button are
                 // cleared for a logged-out user or when no packet is chosen.
                 if (!Authentication.IS_NOT_LOGIN && !(_currentPacketId == "-"))

@@ -55,7 +55,7 @@ namespace DevExpress.XtraEditors
             UseVisualStyleBackColor = true;
         }
 
-        public new AppearanceObject Appearance { get; }
+        public AppearanceObject Appearance { get; }
         public UserLookAndFeel LookAndFeel { get; }
         public SimpleButtonImageOptions ImageOptions { get; }
 

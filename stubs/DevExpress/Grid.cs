@@ -341,7 +341,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     _rows.Add(rowView);
                 }
             }
-            if (_rows.Count > 0) grid.CurrentCell = grid.Rows[FirstDataRow].Cells[0];
+            if (_rows.Count > 0) grid.CurrentCell = grid.Rows[FirstDataRow].Cells[0]; else grid.ClearSelection();
             _filling = false;
         }
 

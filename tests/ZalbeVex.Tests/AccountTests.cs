@@ -48,12 +48,7 @@ namespace ZalbeVex.Tests
 
                 string name = null;
                 Ui.When<frmLogin>(login => Ui.Click(login, "Khách đăng nhập"));
-                Ui.When<frmLogin>(login =>
-                {
-                    Ui.Find<TextEdit>(login, t => t.Name == "txt_Login").Text = "khach";
-                    Ui.Find<TextEdit>(login, t => t.Name == "txt_Password").Text = "khach123";
-                    Ui.Click(login, "Đăng nhập");
-                });
+                Ui.When<frmLogin>(login => EnterGuest(login, "khach123"));
                 Ui.Answer("OK");
                 Ui.When<frmCustomerInfo>(f =>
                 {

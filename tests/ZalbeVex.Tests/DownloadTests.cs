@@ -55,6 +55,7 @@ namespace ZalbeVex.Tests
                 search.Text = "không có";
                 Ui.Click(screen, "Tìm");
                 Assert.Empty(Titles(screen));
+                Assert.Equal("0 tài liệu", Ui.Field<LabelControl>(screen, "lbl_SearchResult").Text);
             });
         }
 

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
 using ReaderServer;
 using ZalbeVex.Forms;
 
@@ -78,6 +79,14 @@ namespace ZalbeVex.Tests
         protected static void SignInGuest()
         {
             SignIn(new Dictionary<string, string> { { "authenticationtype", "login" }, { "login", "khach" }, { "password", "khach123" } });
+        }
+
+        /// <summary>Fills in the guest screen of the login dialog and signs in.</summary>
+        protected static void EnterGuest(frmLogin login, string password)
+        {
+            Ui.Find<TextEdit>(login, t => t.Name == "txt_Login").Text = "khach";
+            Ui.Find<TextEdit>(login, t => t.Name == "txt_Password").Text = password;
+            Ui.Click(login, "Đăng nhập");
         }
 
         /// <summary>Records a book of the service as downloaded, with its PDF and cover, as a download does.</summary>

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using Xunit;
 using ZalbeVex.Forms;
 using ZalbeVex.ReaderControls;
@@ -79,22 +78,15 @@ namespace ZalbeVex.Tests
             Ui.Run(() =>
             {
                 Ui.When<frmLogin>(login => Ui.Click(login, "Khách đăng nhập"));
-                Ui.When<frmLogin>(login => Guest(login, "sai"));
+                Ui.When<frmLogin>(login => EnterGuest(login, "sai"));
                 Ui.When<frmLogin>(login => login.btn_Message.Text == "Sai tài khoản hoặc mật khẩu", login => Ui.Click(login, "Trở về"));
                 Ui.When<frmLogin>(login => Ui.All<Button>(login).Any(b => b.Text == Student), login => Ui.Click(login, "Khách đăng nhập"));
-                Ui.When<frmLogin>(login => Guest(login, "khach123"));
+                Ui.When<frmLogin>(login => EnterGuest(login, "khach123"));
                 Ui.Answer("OK");
                 frmMain main = Start();
                 Assert.Equal("C003", Authentication.CUSTOMER.CustomerID);
                 Assert.Equal("Khách Thư Viện", Item(main, "bbi_CustomerInfo").Caption);
             });
-        }
-
-        private static void Guest(frmLogin login, string password)
-        {
-            Ui.Find<TextEdit>(login, t => t.Name == "txt_Login").Text = "khach";
-            Ui.Find<TextEdit>(login, t => t.Name == "txt_Password").Text = password;
-            Ui.Click(login, "Đăng nhập");
         }
 
         [Fact]

@@ -48,15 +48,21 @@ namespace ZalbeVex.Tests
             {
                 _lastStep = DateTime.Now;
                 _forced = null;
-                try { action(); }
+                try
+                {
+                    action();
+                    if (Steps.Count > 0) throw new Exception("A dialog step was never reached.");
+                    if (_forced != null) throw new Exception("No step answered the dialog " + _forced);
+                }
                 catch (Exception e) { error = e; }
-                string unanswered = Steps.Count > 0 ? "a dialog step was never reached" : null;
-                Steps.Clear();
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-                // Takes the quit that Application.Exit leaves, so that the next modal loop runs.
-                Application.DoEvents();
-                if (error == null && unanswered != null) error = new Exception(unanswered);
-                if (error == null && _forced != null) error = new Exception("No step answered the dialog " + _forced);
+                try
+                {
+                    Steps.Clear();
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    // Takes the quit that Application.Exit leaves, so that the next modal loop runs.
+                    Application.DoEvents();
+                }
+                catch (Exception e) { error = error ?? e; }
                 done.Set();
             });
             if (!done.Wait(TimeSpan.FromSeconds(60))) throw new TimeoutException("The UI thread did not finish.");
