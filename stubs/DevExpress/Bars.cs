@@ -12,7 +12,7 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemLinkAlignment { Default, Left, Right }
+    public enum BarItemLinkAlignment { Default, Right }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -64,7 +64,6 @@ namespace DevExpress.XtraBars
                 link.ImageScaling = ToolStripItemImageScaling.None;
                 if (images != null && ImageOptions.LargeImageIndex >= 0 && ImageOptions.LargeImageIndex < images.Images.Count)
                     link.Image = images.Images[ImageOptions.LargeImageIndex];
-                if (LargeWidth > 0) link.AutoSize = true;
             }
             else
                 link.Image = ImageOptions.Image;
@@ -148,9 +147,9 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonCaptionAlignment { Default, Left, Center, Right }
-    public enum ShowPageHeadersMode { Default, Show, Hide, ShowOnMultiplePages }
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum RibbonCaptionAlignment { Default, Right }
+    public enum ShowPageHeadersMode { Default, Show }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
 
     public class RibbonForm : XtraForm
     {

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter }
+    public enum ImageLocation { Default, MiddleRight }
 
     public static class WindowsFormsSettings
     {
@@ -215,11 +215,11 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Close, Ellipsis, Combo, OK, Plus, Minus, Delete, Search }
+    public enum ButtonPredefines { Glyph, Close, Ellipsis, Combo }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { Standard, HideTextEditor }
 
-    public enum BorderStyles { Default, NoBorder, Simple, Flat }
+    public enum BorderStyles { Default, NoBorder }
 
     public class EditorButton
     {

@@ -78,7 +78,7 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith }
+    public enum AutoFilterCondition { Default, Contains }
 
     public class OptionsColumn
     {

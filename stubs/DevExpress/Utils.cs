@@ -110,8 +110,8 @@ namespace DevExpress.Utils
 
     public class ImageList : List<Image>
     {
-        private readonly Dictionary<int, string> _keys = new Dictionary<int, string>();
-        public void SetKeyName(int index, string name) { _keys[index] = name; }
+        /// <summary>The stand-in finds images by index only.</summary>
+        public void SetKeyName(int index, string name) { }
     }
 
     /// <summary>A strip of images as stored in a form's resources: the bytes of one picture.</summary>
@@ -139,7 +139,7 @@ namespace DevExpress.Utils
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Skin, UltraFlat }
 
     /// <summary>
     /// The look of the program. Default is the one every stand-in form follows; SetSkinStyle

@@ -7,11 +7,9 @@ using System.Windows.Forms;
 
 namespace Microsoft.IdentityModel.Clients.ActiveDirectory
 {
-    public enum PromptBehavior { Auto, Always, Never }
+    public enum PromptBehavior { Auto, Always }
 
-    public interface IPlatformParameters { }
-
-    public class PlatformParameters : IPlatformParameters
+    public class PlatformParameters
     {
         public PlatformParameters(PromptBehavior promptBehavior) { PromptBehavior = promptBehavior; }
         public PromptBehavior PromptBehavior { get; }
@@ -27,11 +25,6 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
         public UserInfo UserInfo { get; internal set; }
     }
 
-    public class AdalException : Exception
-    {
-        public AdalException(string message) : base(message) { }
-    }
-
     public class AuthenticationContext
     {
         public AuthenticationContext(string authority, bool validateAuthority) { Authority = authority; }
@@ -39,7 +32,7 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
         public string Authority { get; }
 
         /// <summary>Asks for the account in a modal dialog; Cancel fails the task.</summary>
-        public Task<AuthenticationResult> AcquireTokenAsync(string resource, string clientId, Uri redirectUri, IPlatformParameters parameters)
+        public Task<AuthenticationResult> AcquireTokenAsync(string resource, string clientId, Uri redirectUri, PlatformParameters parameters)
         {
             using (Form dialog = new Form { Text = "Đăng nhập", FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(360, 120) })
             {
@@ -51,7 +44,7 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
                 dialog.AcceptButton = ok;
                 dialog.CancelButton = cancel;
                 if (dialog.ShowDialog() != DialogResult.OK || account.Text.Trim() == string.Empty)
-                    return Task.FromException<AuthenticationResult>(new AdalException("authentication_canceled: User canceled authentication"));
+                    return Task.FromException<AuthenticationResult>(new OperationCanceledException("authentication_canceled: User canceled authentication"));
                 return Task.FromResult(new AuthenticationResult { UserInfo = new UserInfo { DisplayableId = account.Text.Trim() } });
             }
         }

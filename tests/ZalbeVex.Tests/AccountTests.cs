@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Net;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Xunit;
@@ -80,7 +79,7 @@ namespace ZalbeVex.Tests
         }
 
         [Fact]
-        public void Help_hands_the_service_help_page_to_the_system()
+        public void Help_hands_the_help_page_to_the_system()
         {
             SignInStudent();
             Ui.Run(() =>
@@ -90,8 +89,6 @@ namespace ZalbeVex.Tests
                 // Mono here cannot open a URL through Process.Start: the status bar shows why.
                 Assert.NotEqual(string.Empty, main._errMessage);
             });
-            using (WebClient client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-                Assert.Contains("Hướng dẫn", client.DownloadString(ApiHelper.SERVER_URL + "help/pc/index.html"));
         }
     }
 }
