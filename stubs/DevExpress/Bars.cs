@@ -173,7 +173,7 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>Docked on top: the links of its pages' groups as large buttons.</summary>
     public class RibbonControl : Control, ISupportInitialize
     {
-        private readonly ToolStrip _strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+        private readonly ToolStrip _strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System };
 
         public RibbonControl()
         {

@@ -177,7 +177,10 @@ namespace DevExpress.LookAndFeel
             control.BackColor = colors[0];
             control.ForeColor = colors[1];
             foreach (ToolStrip strip in control.Controls.OfType<ToolStrip>())
+            {
                 strip.BackColor = colors[2];
+                strip.ForeColor = colors[1];
+            }
             foreach (Control child in control.Controls)
                 if (child is ContainerControl || child is Panel || child.Controls.OfType<ToolStrip>().Any())
                     ApplySkin(child);
