@@ -23,6 +23,7 @@ namespace ZalbeVex.Tests
 
         protected ReaderTest()
         {
+            Ui.Start();
             if (_service == null)
             {
                 TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -24,6 +24,8 @@ namespace ZalbeVex.Tests
         private static string _forced;
         private static Control _invoker;
 
+        private static readonly ManualResetEventSlim Started = new ManualResetEventSlim();
+
         static Ui()
         {
             Thread thread = new Thread(() =>
@@ -33,10 +35,20 @@ namespace ZalbeVex.Tests
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) => Tick();
                 timer.Start();
+                Started.Set();
                 foreach (Action action in Work.GetConsumingEnumerable()) action();
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+        }
+
+        /// <summary>
+        /// Starts Windows Forms on the UI thread. Call it before any other thread touches Windows
+        /// Forms: Mono can deadlock when two threads start it at once.
+        /// </summary>
+        public static void Start()
+        {
+            Started.Wait();
         }
 
         /// <summary>Runs the action on the UI thread; afterwards every form it left open is closed.</summary>
