@@ -227,7 +227,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private List<GridColumn> _shown = new List<GridColumn>();
         private GridControl _hooked;
         private int _indicatorWidth = 40, _rowHeight = 22;
-        private bool _filling;
+        private bool _filling, _columnsDue, _rowsDue, _posted;
 
         public GridView()
         {
@@ -277,12 +277,42 @@ namespace DevExpress.XtraGrid.Views.Grid
             Rebuild();
         }
 
-        /// <summary>Lays out the columns again, then the rows.</summary>
+        /// <summary>Lays out the columns again, then the rows, once the grid has handled the current message.</summary>
         internal void Rebuild()
         {
+            _columnsDue = true;
+            FillRows();
+        }
+
+        /// <summary>Shows the rows again once the grid has handled the current message.</summary>
+        internal void FillRows()
+        {
+            _rowsDue = true;
             DataGridView grid = Grid;
             if (grid == null) return;
             Hook(grid);
+            if (_posted || !grid.IsHandleCreated) return;
+            _posted = true;
+            grid.BeginInvoke((Action)Refresh);
+        }
+
+        /// <summary>
+        /// Does the work that changes left due, once for them all: Mono's DataGridView must keep its
+        /// rows while it handles a key, and a batch of new rows or column settings fills the rows once.
+        /// </summary>
+        private void Refresh()
+        {
+            _posted = false;
+            bool columns = _columnsDue;
+            _columnsDue = _rowsDue = false;
+            if (Grid == null || Grid.IsDisposed) return;
+            if (columns) ShowColumns();
+            ShowRows();
+        }
+
+        private void ShowColumns()
+        {
+            DataGridView grid = Grid;
             _filling = true;
             grid.Rows.Clear();
             grid.Columns.Clear();
@@ -316,18 +346,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                     filterRow.Cells[i].ReadOnly = _shown[i].ColumnEdit != null;
             }
             _filling = false;
-            FillRows();
         }
 
         /// <summary>Shows the rows of the data source that pass the filter row.</summary>
-        internal void FillRows()
+        private void ShowRows()
         {
             DataGridView grid = Grid;
-            if (grid == null || grid.Columns.Count == 0) return;
+            if (grid.Columns.Count == 0) return;
             _filling = true;
             while (grid.Rows.Count > FirstDataRow) grid.Rows.RemoveAt(grid.Rows.Count - 1);
             _rows.Clear();
             DataView view = DataSource as DataView;
+            List<DataGridViewRow> shownRows = new List<DataGridViewRow>();
             if (view != null)
             {
                 foreach (DataRowView rowView in view)
@@ -335,12 +365,19 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (!PassesFilter(rowView)) continue;
                     object[] values = _shown.Select(c => c.ColumnEdit is RepositoryItemButtonEdit || c.FieldName == null
                         || !view.Table.Columns.Contains(c.FieldName) ? null : rowView[c.FieldName]).ToArray();
-                    int index = grid.Rows.Add(values);
-                    grid.Rows[index].ReadOnly = true;
-                    grid.Rows[index].HeaderCell.Value = Indicator(_rows.Count);
+                    DataGridViewRow row = (DataGridViewRow)grid.RowTemplate.Clone();
+                    row.CreateCells(grid);
+                    // Mono's button cell cannot take a value before its row is in the grid: it has none.
+                    for (int i = 0; i < values.Length; i++)
+                        if (values[i] != null) row.Cells[i].Value = values[i];
+                    row.ReadOnly = true;
+                    row.HeaderCell.Value = Indicator(_rows.Count);
+                    shownRows.Add(row);
                     _rows.Add(rowView);
                 }
             }
+            // Added at once: Mono's DataGridView takes seconds to add 10,000 rows one by one.
+            grid.Rows.AddRange(shownRows.ToArray());
             if (_rows.Count > 0) grid.CurrentCell = grid.Rows[FirstDataRow].Cells[0]; else grid.ClearSelection();
             _filling = false;
         }
@@ -370,6 +407,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (_hooked == GridControl) return;
             _hooked = GridControl;
+            grid.HandleCreated += (s, e) =>
+            {
+                _posted = false;
+                if (_rowsDue) FillRows();
+            };
             grid.CellValueChanged += (s, e) =>
             {
                 if (_filling || e.RowIndex != 0 || !OptionsView.ShowAutoFilterRow) return;

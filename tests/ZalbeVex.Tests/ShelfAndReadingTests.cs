@@ -28,9 +28,9 @@ namespace ZalbeVex.Tests
                 Assert.Equal(new[] { "Nhan đề", "Tác giả", "Năm", "ĐỌC", "✕" },
                     grid.Columns.Cast<DataGridViewColumn>().Select(c => (c as DataGridViewButtonColumn)?.Text ?? c.HeaderText));
 
-                grid.Rows[0].Cells[0].Value = "dữ liệu";
+                Ui.Filter(grid, 0, "dữ liệu");
                 Assert.Equal(new[] { "Cơ sở dữ liệu" }, Ui.Rows(grid).Select(r => r[0]));
-                grid.Rows[0].Cells[0].Value = string.Empty;
+                Ui.Filter(grid, 0, string.Empty);
 
                 Ui.Answer("No");
                 Ui.ClickCell(grid, Delete, 1);

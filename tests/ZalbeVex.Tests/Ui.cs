@@ -169,9 +169,20 @@ namespace ZalbeVex.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
-        /// <summary>The rows of a grid as the user sees them: the filter row left out, one array of cell texts a row.</summary>
+        /// <summary>Types the text into that column's filter cell and presses Enter there, as a user does.</summary>
+        public static void Filter(DataGridView grid, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[0].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            Message enter = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+            grid.EditingControl.PreProcessMessage(ref enter);
+        }
+
+        /// <summary>The rows of a grid as the user sees them, once it has handled its messages: the filter row left out, one array of cell texts a row.</summary>
         public static List<string[]> Rows(DataGridView grid)
         {
+            Application.DoEvents();
             return grid.Rows.Cast<DataGridViewRow>().Where(r => r.DefaultCellStyle.BackColor != System.Drawing.Color.LightYellow)
                 .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue)).ToArray()).ToList();
         }
@@ -179,7 +190,8 @@ namespace ZalbeVex.Tests
         /// <summary>Clicks the cell in that grid column whose header is given, on the data row with that index.</summary>
         public static void ClickCell(DataGridView grid, int column, int dataRow, bool twice = false)
         {
-            int row = grid.Rows.Count - Rows(grid).Count + dataRow;
+            int dataRows = Rows(grid).Count;
+            int row = grid.Rows.Count - dataRows + dataRow;
             string handler = twice ? "OnCellDoubleClick" : "OnCellContentClick";
             typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
