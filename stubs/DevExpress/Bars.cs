@@ -204,16 +204,57 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    /// <summary>Docked at the bottom: its links as small items, right-aligned ones on the right.</summary>
+    /// <summary>
+    /// Docked at the bottom: its links as small items, right-aligned ones on the right. Where they
+    /// do not all fit, the widest is cut short to the room the others leave.
+    /// </summary>
     public class RibbonStatusBar : StatusStrip
     {
+        private ToolStripItem _cut;
+        private bool _fitting;
+
         public RibbonStatusBar()
         {
             LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
-            ItemLinks.Added = item => Items.Add(item.CreateLink(false, null));
+            ItemLinks.Added = item =>
+            {
+                ToolStripItem link = item.CreateLink(false, null);
+                link.TextChanged += (s, e) => PerformLayout();
+                Items.Add(link);
+            };
         }
 
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public RibbonControl Ribbon { get; set; }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (!_fitting)
+            {
+                _fitting = true;
+                Fit();
+                _fitting = false;
+            }
+            // Mono places a right-aligned item by the width it had before the layout: the second
+            // pass places it by its new width, so that it does not overlap its neighbour.
+            base.OnLayout(e);
+            base.OnLayout(e);
+        }
+
+        /// <summary>Mono's layout would drop the items that do not fit; the widest is cut short instead.</summary>
+        private void Fit()
+        {
+            if (_cut != null) _cut.AutoSize = true;
+            _cut = null;
+            List<ToolStripItem> items = Items.Cast<ToolStripItem>().Where(i => i.Available).ToList();
+            int excess = items.Sum(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal) - DisplayRectangle.Width;
+            if (excess <= 0) return;
+            ToolStripItem widest = items.OrderByDescending(i => i.GetPreferredSize(Size.Empty).Width).First();
+            int width = widest.GetPreferredSize(Size.Empty).Width - excess;
+            if (width <= 0) return;
+            widest.AutoSize = false;
+            widest.Width = width;
+            _cut = widest;
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -110,6 +111,12 @@ namespace ZalbeVex.Tests
         protected static BarItem Item(frmMain main, string name)
         {
             return Ui.Field<BarItem>(main, name);
+        }
+
+        /// <summary>The status bar's links that are shown: the layout leaves out those that do not fit.</summary>
+        protected static List<ToolStripItem> StatusLinks(frmMain main)
+        {
+            return Ui.Find<StatusStrip>(main).Items.Cast<ToolStripItem>().Where(i => i.Placement == ToolStripItemPlacement.Main).ToList();
         }
 
         protected static Control Content(frmMain main)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -18,13 +19,19 @@ namespace ZalbeVex.Tests
             Ui.Run(() =>
             {
                 bool asked = false;
+                string[] links = null, overlapping = null;
                 Ui.When<frmLogin>(login =>
                 {
                     asked = Ui.All<Button>(login).Any(b => b.Text == "Khách đăng nhập");
+                    List<ToolStripItem> shown = StatusLinks(frmMain.me);
+                    links = shown.Select(l => l.Text).ToArray();
+                    overlapping = shown.Where(l => shown.Any(o => o != l && o.Bounds.IntersectsWith(l.Bounds))).Select(l => l.Text).ToArray();
                     login.Close();
                 });
                 frmMain main = Start();
                 Assert.True(asked);
+                Assert.Equal(new[] { "Thông tin tài khoản", "Sáng", "Liên hệ", null }, links);
+                Assert.Empty(overlapping);
                 Assert.Equal("RALTARIA Reader - Ứng dụng đọc sách trên Windows " + frmMain.CURRENT_VERSION, main.Text);
                 Assert.Equal(0, ReaderDataSource.GetTable(DataTableName.Books).Rows.Count);
                 Ui.Until(() => main.IsDisposed);
@@ -88,13 +95,15 @@ namespace ZalbeVex.Tests
                 string text = string.Join(" ", Enumerable.Repeat("Không kết nối được máy chủ.", 20));
                 ValriviaMessage.ShowError(text);
                 Assert.Equal(text, Item(main, "bbi_ErrorMessage").Caption);
+                // Too long for the window at its designed size, it is cut short in the room there is.
+                ToolStripItem message = StatusLinks(main).Single(l => l.Text == text);
                 string shown = null;
                 Ui.When<frmErrorMessage>(f =>
                 {
                     shown = f.mme_Content.Text;
                     Ui.KeyDown(Ui.Find<SimpleButton>(f), Keys.Escape);
                 });
-                Item(main, "bbi_ErrorMessage").PerformClick();
+                message.PerformClick();
                 Assert.Equal(text, shown);
             });
         }
