@@ -407,11 +407,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (_hooked == GridControl) return;
             _hooked = GridControl;
-            grid.HandleCreated += (s, e) =>
-            {
-                _posted = false;
-                if (_rowsDue) FillRows();
-            };
+            grid.HandleCreated += (s, e) => { if (_rowsDue) FillRows(); };
             grid.CellValueChanged += (s, e) =>
             {
                 if (_filling || e.RowIndex != 0 || !OptionsView.ShowAutoFilterRow) return;
