@@ -88,6 +88,7 @@ namespace ZalbeVex
             if (cols.Contains("ReadingEndDate")) this.ReadingEndDate = dr["ReadingEndDate"].ToString();
             if (cols.Contains("PassKey")) this.PassKey = dr["PassKey"].ToString();
             if (cols.Contains("PrivateKey")) this.PrivateKey = dr["PrivateKey"].ToString();
+            if (cols.Contains("PublicKey")) this.PublicKey = dr["PublicKey"].ToString();
             if (cols.Contains("CustomerID")) this.CustomerID = dr["CustomerID"].ToString();
         }
     }

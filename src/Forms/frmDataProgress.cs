@@ -163,9 +163,9 @@ namespace ZalbeVex.Forms
                 request.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
                 WebResponse response = request.GetResponse();
                 DataContractJsonSerializer deserialize = new DataContractJsonSerializer(typeof(RequestPacket[]));
-                RequestPacket[] responseData = deserialize.ReadObject(response.GetResponseStream()) as RequestPacket[];
-                // Closing frees the connection; Mono keeps it busy until then.
-                response.Close();
+                RequestPacket[] responseData;
+                // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
+                using (response) responseData = deserialize.ReadObject(response.GetResponseStream()) as RequestPacket[];
 
                 // A one-element array whose entry has Success false is the service's error
                 // envelope, not a real packet.
@@ -206,9 +206,9 @@ namespace ZalbeVex.Forms
                 HttpWebRequest request = WebRequest.CreateHttp(ApiHelper.API_URL + ApiHelper.API_PACKET_GETOLOGY + "?packetId=" + _str1);
                 WebResponse response = request.GetResponse();
                 DataContractJsonSerializer deserialize = new DataContractJsonSerializer(typeof(RequestOlogy[]));
-                RequestOlogy[] responseData = deserialize.ReadObject(response.GetResponseStream()) as RequestOlogy[];
-                // Closing frees the connection; Mono keeps it busy until then.
-                response.Close();
+                RequestOlogy[] responseData;
+                // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
+                using (response) responseData = deserialize.ReadObject(response.GetResponseStream()) as RequestOlogy[];
 
                 // Same error-envelope rule as GetPackets: one entry with Success false.
                 if (responseData.Length == 1 && !responseData[0].Success)

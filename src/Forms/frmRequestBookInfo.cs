@@ -54,9 +54,9 @@ namespace ZalbeVex.Forms
                 sendRequest.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
                 var getResponse = sendRequest.GetResponse();
                 DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestBook));
-                var getData = serialize.ReadObject(getResponse.GetResponseStream());
-                // Closing frees the connection; Mono keeps it busy until then.
-                getResponse.Close();
+                object getData;
+                // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
+                using (getResponse) getData = serialize.ReadObject(getResponse.GetResponseStream());
                 _book = getData as RequestBook;
                 // A failed lookup leaves _book holding the reply with Success false, and every
                 // button handler checks that flag and does nothing.
@@ -228,9 +228,9 @@ namespace ZalbeVex.Forms
                     sendRequest.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
                     var getResponse = sendRequest.GetResponse();
                     DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestBook));
-                    var getData = serialize.ReadObject(getResponse.GetResponseStream());
-                    // Closing frees the connection; Mono keeps it busy until then.
-                    getResponse.Close();
+                    object getData;
+                    // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
+                    using (getResponse) getData = serialize.ReadObject(getResponse.GetResponseStream());
                     RequestBook book = getData as RequestBook;
                     if (!book.Success)
                     {
@@ -280,9 +280,9 @@ namespace ZalbeVex.Forms
                 sendRequest.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
                 var getResponse = sendRequest.GetResponse();
                 DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestDownloadBook));
-                var getData = serialize.ReadObject(getResponse.GetResponseStream());
-                // Closing frees the connection; Mono keeps it busy until then.
-                getResponse.Close();
+                object getData;
+                // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
+                using (getResponse) getData = serialize.ReadObject(getResponse.GetResponseStream());
                 RequestDownloadBook dlnBook = getData as RequestDownloadBook;
                 if (!dlnBook.Success)
                 {
@@ -296,15 +296,14 @@ namespace ZalbeVex.Forms
                 string fileLocation = Path.Combine(Authentication.DOCUMENT_PATH, bookId + ".pdf");
                 splashScreenManager1.ShowWaitForm();
                 splashScreenManager1.SetWaitFormCaption("Đang tải về...");
+                webClient.Dispose();
                 webClient = new WebClient();
                 webClient.DownloadProgressChanged += WebClient_DownloadProgressChanged;
                 // The PDF download runs asynchronously, so the cover download, the local record
-                // and the status update below happen before the PDF has finished; the wait form is
-                // closed by the progress handler.
+                // and the status update wait for it in the completed handler, which also closes
+                // the wait form.
+                webClient.DownloadFileCompleted += (s, ev) => WebClient_DownloadFileCompleted(ev, fileLocation, bookId, dlnBook);
                 webClient.DownloadFileAsync(new Uri(bookUrl), fileLocation);
-                DownloadBookCover(bookId);
-                SaveNewBook(bookId, dlnBook);
-                UpdateBookStatus();
             }
             catch (Exception ex)
             {
@@ -319,23 +318,35 @@ namespace ZalbeVex.Forms
             try
             {
                 splashScreenManager1.SetWaitFormDescription(e.ProgressPercentage.ToString() + "%");
-                // Completion is detected from byte counts rather than a completed event; when the
-                // server sends no length, TotalBytesToReceive is -1 and this never matches.
-                if (e.BytesReceived == e.TotalBytesToReceive)
-                {
-                    CloseSplashScreen();
-                    frmMain.me.UpdateMessage("Tải thành công " + _book.Title, Color.Green);
-     
-                    // Public flag the caller can read after the form closes to learn that a
-                    // download finished.
-                    _submit = true;
-                    
-                }
             }
             catch
             {
                 CloseSplashScreen();
             }
+        }
+
+        private void WebClient_DownloadFileCompleted(System.ComponentModel.AsyncCompletedEventArgs e, string fileLocation, string bookId, RequestDownloadBook dlnBook)
+        {
+            CloseSplashScreen();
+            // Mono ends a download that was cut short without an error, so the file is also held
+            // against the length the server announced.
+            string length = webClient.ResponseHeaders?[HttpResponseHeader.ContentLength];
+            bool cut = e.Error == null && length != null && new FileInfo(fileLocation).Length.ToString() != length;
+            webClient.Dispose();
+            // A failed download records nothing and leaves no partial file.
+            if (e.Error != null || cut)
+            {
+                if (File.Exists(fileLocation)) File.Delete(fileLocation);
+                ValriviaMessage.ShowError(cut ? "Tải về bị gián đoạn" : e.Error.Message);
+                return;
+            }
+            DownloadBookCover(bookId);
+            SaveNewBook(bookId, dlnBook);
+            UpdateBookStatus();
+            frmMain.me.UpdateMessage("Tải thành công " + _book.Title, Color.Green);
+            // Public flag the caller can read after the form closes to learn that a
+            // download finished.
+            _submit = true;
         }
 
         private void btn_Close_Click(object sender, EventArgs e)

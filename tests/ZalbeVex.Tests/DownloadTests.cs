@@ -131,6 +131,7 @@ namespace ZalbeVex.Tests
             Assert.Equal("Lập trình C# căn bản", book.Title);
             Assert.Equal(File.ReadAllBytes(DataFile("Files/lap-trinh-csharp-can-ban.pdf")), File.ReadAllBytes(book.PdfFileLocation));
             Assert.True(File.Exists(book.ImageFileLocation));
+            Assert.Equal(string.Empty, book.PublicKey);
         }
 
         [Fact]
@@ -157,6 +158,18 @@ namespace ZalbeVex.Tests
                 Ui.Field<SimpleButton>(other, "btn_Download").PerformClick();
                 Assert.Equal("Sách không có trong gói của bạn", main._errMessage);
                 Assert.True(Book.Book_GetByRecordID(1003).IsNew);
+
+                // A PDF that cannot be fetched leaves no record and no file, and the wait form closes.
+                ApiHelper.BOOK_DOWNLOAD_LINK = ApiHelper.SERVER_URL + "Missing/";
+                frmRequestBookInfo failing = new frmRequestBookInfo();
+                failing.Show();
+                failing.LoadData(1002, "P01");
+                Ui.Field<SimpleButton>(failing, "btn_Download").PerformClick();
+                Ui.Until(() => main._errMessage.Contains("404"));
+                Assert.False(Ui.Field<DevExpress.XtraSplashScreen.SplashScreenManager>(failing, "splashScreenManager1").IsSplashFormVisible);
+                Assert.True(Book.Book_GetByRecordID(1002).IsNew);
+                Assert.Empty(Directory.GetFiles(Authentication.DOCUMENT_PATH, "*.pdf"));
+                Assert.False(failing._submit);
             });
         }
     }
