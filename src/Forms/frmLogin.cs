@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ZalbeVex.ReaderControls;
 
@@ -22,6 +23,7 @@ namespace ZalbeVex.Forms
 
         public void GoBack()
         {
+            foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
             pnl_Content.Controls.Clear();
             uctLogin ctrl = new uctLogin();
             pnl_Content.Controls.Add(ctrl);
@@ -37,6 +39,7 @@ namespace ZalbeVex.Forms
 
         public void LoginStudent()
         {
+            foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
             pnl_Content.Controls.Clear();
             uctLoginStudent ctrl = new uctLoginStudent();
             pnl_Content.Controls.Add(ctrl);
@@ -46,6 +49,7 @@ namespace ZalbeVex.Forms
 
         public void LoginStaff()
         {
+            foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
             pnl_Content.Controls.Clear();
             uctLoginStaff ctrl = new uctLoginStaff();
             pnl_Content.Controls.Add(ctrl);
@@ -55,6 +59,7 @@ namespace ZalbeVex.Forms
 
         public void LoginGuest()
         {
+            foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
             pnl_Content.Controls.Clear();
             uctLoginGuest ctrl = new uctLoginGuest();
             pnl_Content.Controls.Add(ctrl);
@@ -75,7 +80,7 @@ namespace ZalbeVex.Forms
 
         private void btn_Close_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Escape) if (btn_Close.Visible) Close(); else GoBack();
+            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Escape) if (btn_Close.Visible) GoBack(); else Close();
         }
 
         private void btn_Message_Click(object sender, EventArgs e)

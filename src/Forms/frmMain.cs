@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -65,8 +66,8 @@ namespace ZalbeVex.Forms
             // still being shown.
             if (Authentication.IS_NOT_LOGIN)
                 BeginInvoke(new Action(Application.Exit));
-
-            UpdateCustomerInfo();
+            else
+                UpdateCustomerInfo();
         }
 
         private void LoadSkin()
@@ -132,8 +133,9 @@ namespace ZalbeVex.Forms
         {
             try
             {
-                // Only one view lives in the panel at a time. Clearing it first keeps the new
-                // control the sole docked child.
+                // Only one view lives in the panel at a time. Disposing and clearing the old one
+                // first keeps the new control the sole docked child.
+                foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
                 pnl_Content.Controls.Clear();
                 uctBookShelf _control = new uctBookShelf();
                 pnl_Content.Controls.Add(_control);
@@ -141,9 +143,9 @@ namespace ZalbeVex.Forms
                 // Data loads after the control is docked, so it runs with its final size.
                 _control.LoadData();
             }
-            catch
+            catch (Exception ex)
             {
-                // Do nothing
+                ValriviaMessage.ShowError(ex.Message);
             }
         }
 
@@ -151,6 +153,7 @@ namespace ZalbeVex.Forms
         {
             try
             {
+                foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
                 pnl_Content.Controls.Clear();
                 uctPdfViewer _control = new uctPdfViewer();
                 pnl_Content.Controls.Add(_control);
@@ -205,15 +208,16 @@ namespace ZalbeVex.Forms
         {
             try
             {
+                foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
                 pnl_Content.Controls.Clear();
                 uctDownloadBook _control = new uctDownloadBook();
                 pnl_Content.Controls.Add(_control);
                 _control.Dock = DockStyle.Fill;
                 _control.LoadData();
             }
-            catch
+            catch (Exception ex)
             {
-                // Do nothing
+                ValriviaMessage.ShowError(ex.Message);
             }
         }
 
@@ -284,6 +288,7 @@ namespace ZalbeVex.Forms
             {
                 try
                 {
+                    foreach (Control old in pnl_Content.Controls.Cast<Control>().ToArray()) old.Dispose();
                     pnl_Content.Controls.Clear();
                     uctPdfViewer _control = new uctPdfViewer();
                     pnl_Content.Controls.Add(_control);
@@ -297,6 +302,7 @@ namespace ZalbeVex.Forms
                     ValriviaMessage.ShowError(ex.Message);
                 }
             }
+            of.Dispose();
         }
 
         private void bbi_ErrorMessage_ItemClick(object sender, ItemClickEventArgs e)

@@ -88,8 +88,10 @@ namespace ZalbeVex.Tests
                 Ui.Click(viewer, "▶");
                 Assert.Equal(0, ReaderDataSource.GetTable(DataTableName.BookReadings).Rows.Count);
 
+                Control first = Content(main);
                 Choose(DataFile("help.html"));
                 Item(main, "bbi_OpenLocalFile").PerformClick();
+                Assert.True(first.IsDisposed);
                 Assert.NotEqual(string.Empty, main._errMessage);
                 Assert.False(main.IsDisposed);
             });
