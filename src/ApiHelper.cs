@@ -36,7 +36,7 @@ namespace ZalbeVex
                 content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                 content.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
 
-                var httpResponse = client.PostAsync(endpoint, content).Result;
+                var httpResponse = await client.PostAsync(endpoint, content);
                 string result = await httpResponse.Content.ReadAsStringAsync();
 
                 return await Task.Run(() => JsonConvert.DeserializeObject<T>(result));

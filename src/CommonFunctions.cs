@@ -51,6 +51,7 @@ namespace ZalbeVex
                         ValriviaMessage.ShowSuccess("Xuất dữ liệu");
                         OpenFile(saveFileDialog.FileName);
                     }
+                    saveFileDialog.Dispose();
                 }
             }
             catch (Exception ex)
@@ -370,8 +371,9 @@ namespace ZalbeVex
                 // dt is passed by ref because ToTable returns a new table.
                 dt = dv.ToTable();
             }
-            catch
+            catch (Exception ex)
             {
+                ValriviaMessage.ShowError(ex.Message);
             }
         }
 
@@ -380,9 +382,11 @@ namespace ZalbeVex
         {
             try
             {
-                System.Diagnostics.Process YourProcess = new System.Diagnostics.Process();
-                YourProcess.StartInfo.FileName = fileLocation;
-                YourProcess.Start();
+                using (System.Diagnostics.Process YourProcess = new System.Diagnostics.Process())
+                {
+                    YourProcess.StartInfo.FileName = fileLocation;
+                    YourProcess.Start();
+                }
             }
             catch (Exception ex)
             {
@@ -410,8 +414,8 @@ namespace ZalbeVex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DownloadFile(string fileUrl, string saveFilePath)
         {
-            System.Net.WebClient client = new System.Net.WebClient();
-            client.DownloadFile(fileUrl, saveFilePath);
+            using (System.Net.WebClient client = new System.Net.WebClient())
+                client.DownloadFile(fileUrl, saveFilePath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -435,7 +439,9 @@ namespace ZalbeVex
                             double hRatio = (double)pic.Height / image.Height;
                             ratio = wRatio < hRatio ? wRatio : hRatio;
                         }
-                        image = new System.Drawing.Bitmap(image, (int)(image.Width * ratio), (int)(image.Height * ratio));
+                        using (System.Drawing.Bitmap original = image)
+                            image = new System.Drawing.Bitmap(original, (int)(original.Width * ratio), (int)(original.Height * ratio));
+                        if (pic.Image != null) pic.Image.Dispose();
                         pic.Image = image;
                         // Padding centres the scaled image along the axis with free space.
                         if (pic.Width > image.Width)

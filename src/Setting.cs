@@ -83,8 +83,9 @@ namespace ZalbeVex
 				}
 				ReaderDataSource.SaveDataFile();
 			}
-			catch
+			catch (Exception ex)
 			{
+				ValriviaMessage.ShowError(ex.Message);
 			}
 		}
 

@@ -246,11 +246,11 @@ namespace ZalbeVex.ReaderControls
                         ValriviaMessage.ShowError(requestBooks[0].Message);
                         return;
                     }
-                    // _totalBooks is reset to 0 only by SearchNew, so the total and the result
-                    // label are taken from the first batch of a search only.
-                    if (requestBooks.Length != 0 && _totalBooks == 0)
+                    // _totalBooks is reset to 0 only by SearchNew, so the total is taken from the first
+                    // batch of a search; the result label counts every batch loaded so far.
+                    if (requestBooks.Length != 0)
                     {
-                        _totalBooks = requestBooks[0].TotalBooks;
+                        if (_totalBooks == 0) _totalBooks = requestBooks[0].TotalBooks;
                         lbl_SearchResult.Text = Convert.ToString(_currentIndex + requestBooks.Length) + "/" + _totalBooks + " tài liệu";
                     }
                     // Next stays enabled while rows fetched so far are fewer than the total. For
@@ -363,8 +363,9 @@ namespace ZalbeVex.ReaderControls
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ValriviaMessage.ShowError(ex.Message);
             }
         }
 
@@ -383,7 +384,9 @@ namespace ZalbeVex.ReaderControls
             // than that total are loaded.
             if (_totalBooks != 0 && _dtData.Rows.Count < _totalBooks)
             {
-                _currentIndex += _count;
+                // The next batch starts after the rows loaded so far, so a batch that failed is
+                // asked for again instead of skipped.
+                _currentIndex = _dtData.Rows.Count;
                 GetData();
             }
         }
@@ -422,7 +425,9 @@ namespace ZalbeVex.ReaderControls
             // must remain.
             if (_totalBooks != 0 && _dtData.Rows.Count < _totalBooks)
             {
-                _currentIndex += _count;
+                // The next batch starts after the rows loaded so far, so a batch that failed is
+                // asked for again instead of skipped.
+                _currentIndex = _dtData.Rows.Count;
                 GetData();
             }
         }

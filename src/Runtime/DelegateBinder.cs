@@ -21,7 +21,7 @@ namespace ZalbeVex.Runtime
 				methodInfo2 = (MethodInfo)_module.ResolveMethod(fieldInfo.MetadataToken + 100663296);
 				// Static fields only, so null is passed as the target. The field type must match
 				// the delegate type.
-				fieldInfo.SetValue(null, Delegate.CreateDelegate(type, methodInfo2));
+				fieldInfo.SetValue(null, Delegate.CreateDelegate(fieldInfo.FieldType, methodInfo2));
 			}
 		}
 
