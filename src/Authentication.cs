@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System;
 using System.Data;
 using System.Linq;
@@ -37,7 +36,6 @@ namespace ZalbeVex
         /// </summary>
         public static Customer CUSTOMER
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DataTable dtLogin = ReaderDataSource.GetTable(DataTableName.Customers);
@@ -51,7 +49,6 @@ namespace ZalbeVex
         /// </summary>
         public static bool IS_NOT_LOGIN
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 Customer customer = CUSTOMER;
@@ -61,7 +58,6 @@ namespace ZalbeVex
 
         public static string CUSTOMER_TOKEN
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return CUSTOMER.Token;
@@ -74,7 +70,6 @@ namespace ZalbeVex
         /// </summary>
         public static string DEVICE_NUMBER
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return "89893902784393489" + CommonFunctions.EncodeMD5(GetHardwareIDNoEncrypt());
@@ -83,7 +78,6 @@ namespace ZalbeVex
 
         public static string ACCOUNTTYPE_STUDENT
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return "SV";
@@ -92,7 +86,6 @@ namespace ZalbeVex
 
         public static string ACCOUNTTYPE_PROFESSOR
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return "GV";
@@ -107,7 +100,6 @@ namespace ZalbeVex
         /// </summary>
         public static string DOCUMENT_PATH
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string strPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Documents");
@@ -129,7 +121,6 @@ namespace ZalbeVex
         /// Only the disk with Index 0 is used; any WMI failure or missing property yields an empty
         /// string instead of an exception.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetHardwareIDNoEncrypt()
         {
             string result = string.Empty;
@@ -164,7 +155,6 @@ namespace ZalbeVex
         /// </summary>
         public static string Verify_Email_Code
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return "YOUR_VERIFY_EMAIL_CODE";

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
@@ -18,7 +17,6 @@ namespace ZalbeVex
         /// Does nothing when the view has no data source; any export error is shown in the status
         /// bar, not thrown.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_ExportData(GridView grv_Data)
         {
             try
@@ -64,7 +62,6 @@ namespace ZalbeVex
         /// Clears data, grouping and columns of every view so the next data source builds a fresh
         /// layout.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_SetNull(DevExpress.XtraGrid.GridControl gctData)
         {
             try
@@ -82,7 +79,6 @@ namespace ZalbeVex
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_SetDefaultFilter(DevExpress.XtraGrid.GridControl gctData)
         {
             try
@@ -102,7 +98,6 @@ namespace ZalbeVex
         /// A missing column name makes the indexer return null and the catch swallows the error, so
         /// nothing is configured.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_ConfigDevGridColumn(GridView grv_Data, string columnname, string caption, int width, bool allowfocus, bool visible, DevAlign align)
         {
             try
@@ -140,7 +135,6 @@ namespace ZalbeVex
         /// <summary>
         /// Same as the overload above, plus the read-only flag.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_ConfigDevGridColumn(GridView grv_Data, string columnname, string caption, int width, bool allowfocus, bool visible, DevAlign align, bool isReadOnly)
         {
             try
@@ -175,7 +169,6 @@ namespace ZalbeVex
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_HideColumns(GridView grv_Data, string[] listColumns)
         {
             foreach (string colName in listColumns)
@@ -194,7 +187,6 @@ namespace ZalbeVex
         /// Compares against col.Name, not FieldName, ignoring case; columns built by
         /// Grid_InitColumn are named "col" plus the field, so listColumns must use that form.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_ShowColumns(GridView grv_Data, string[] listColumns)
         {
             foreach (GridColumn col in grv_Data.Columns)
@@ -221,7 +213,6 @@ namespace ZalbeVex
         /// <summary>
         /// Width is set as given, with no check for zero or negative values.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static GridColumn Grid_InitColumn(int index, string fieldName, string caption, int width, bool allowFocus, DevAlign align)
         {
             GridColumn column = new GridColumn();
@@ -255,7 +246,6 @@ namespace ZalbeVex
             return column;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_SetDevButtonWithKind(RepositoryItemButtonEdit button, ButtonPredefines kind)
         {
             try
@@ -268,7 +258,6 @@ namespace ZalbeVex
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_SetDevButtonWithText(RepositoryItemButtonEdit button, string buttonText)
         {
             try
@@ -287,7 +276,6 @@ namespace ZalbeVex
         /// MaxWidth equals Width so the user cannot widen the button column; it is placed last
         /// among the columns.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Grid_AddButton(GridView grv_Data, RepositoryItemButtonEdit Button, string caption, int width, bool visible)
         {
             try
@@ -311,7 +299,6 @@ namespace ZalbeVex
         /// Returns null for a null view; with no usable filter it returns the view's own DataView,
         /// otherwise a new view over the whole table with the grid filter turned into a RowFilter.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataView Grid_GetFilteredData(ColumnView view)
         {
             if (view == null)
@@ -337,7 +324,6 @@ namespace ZalbeVex
         /// <summary>
         /// Returns the uppercase hex MD5 digest, or an empty string if hashing fails.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string EncodeMD5(string value)
         {
             string returnValue = string.Empty;
@@ -355,7 +341,6 @@ namespace ZalbeVex
         /// <summary>
         /// Sắp xếp lại dòng dữ liệu theo sortString từ nhỏ đến lớn
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SortTable(ref DataTable dt, string sortString)
         {
             try
@@ -377,7 +362,6 @@ namespace ZalbeVex
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OpenFile(string fileLocation)
         {
             try
@@ -398,7 +382,6 @@ namespace ZalbeVex
         /// Builds yyyyMMddHHmmss, e.g. 5 Mar 2021 09:07:03 gives "20210305090703"; two calls within
         /// one second give the same value.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetIDByDate(DateTime d)
         {
             return d.Year.ToString() + (d.Month < 10 ? "0" : "") + d.Month.ToString()
@@ -411,14 +394,12 @@ namespace ZalbeVex
         /// <summary>
         /// Errors are not caught here, so callers must handle them.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DownloadFile(string fileUrl, string saveFilePath)
         {
             using (System.Net.WebClient client = new System.Net.WebClient())
                 client.DownloadFile(fileUrl, saveFilePath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LoadImageFromUrl(string url, ref System.Windows.Forms.PictureBox pic)
         {
             try

@@ -4,13 +4,11 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using ZalbeVex.Forms;
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 namespace ZalbeVex
 {
     static class Program
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [STAThread]
         static void Main()
         {

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZalbeVex.Forms;
@@ -9,7 +8,6 @@ namespace ZalbeVex
         /// <summary>
         /// Plain notice: only the dialog, the status bar is left unchanged.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Show(string message)
         {
             XtraMessageBox.Show(message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -19,7 +17,6 @@ namespace ZalbeVex
         /// Updates the main window status in green before the modal dialog; requires frmMain.me to
         /// exist.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowSuccess(string message)
         {
             frmMain.me.UpdateMessage(message, System.Drawing.Color.Green);
@@ -30,13 +27,11 @@ namespace ZalbeVex
         /// Errors only update the status bar in red and show no dialog, so they do not block the
         /// user.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowError(string message)
         {
             frmMain.me.UpdateMessage(message, System.Drawing.Color.Red);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowWarning(string message)
         {
             frmMain.me.UpdateMessage(message, System.Drawing.Color.DarkOrange);
@@ -46,13 +41,11 @@ namespace ZalbeVex
         /// <summary>
         /// Returns Yes or No; the status bar is not touched.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowQuestion(string message)
         {
             return XtraMessageBox.Show(message, "Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool canCloseFunc(DialogResult parameter)
         {
             return parameter != DialogResult.Cancel;

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 namespace ZalbeVex.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
@@ -14,7 +13,6 @@ namespace ZalbeVex.Properties {
         private static global::System.Resources.ResourceManager resourceMan;
         private static global::System.Globalization.CultureInfo resourceCulture;
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal Resources() {
         }
@@ -24,7 +22,6 @@ namespace ZalbeVex.Properties {
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 if ((resourceMan == null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZalbeVex.Properties.Resources", typeof(Resources).Assembly);
@@ -40,11 +37,9 @@ namespace ZalbeVex.Properties {
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return resourceCulture;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 resourceCulture = value;
             }
@@ -54,7 +49,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap book {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("book", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -65,7 +59,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap bookopen {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("bookopen", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -76,7 +69,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap detail16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("detail16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -87,7 +79,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap gofirst16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("gofirst16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -98,7 +89,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap golast16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("golast16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -109,7 +99,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap gonext16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("gonext16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -120,7 +109,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap goprev16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("goprev16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -131,7 +119,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap search16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("search16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -142,7 +129,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap sendmail16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("sendmail16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -153,7 +139,6 @@ namespace ZalbeVex.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap userdecentralization16 {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 object obj = ResourceManager.GetObject("userdecentralization16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));

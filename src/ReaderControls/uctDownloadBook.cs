@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace ZalbeVex.ReaderControls
@@ -55,7 +54,6 @@ namespace ZalbeVex.ReaderControls
 
         private DevExpress.XtraEditors.SimpleButton btn_SearchNext;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public uctDownloadBook()
         {
             InitializeComponent();
@@ -64,7 +62,6 @@ namespace ZalbeVex.ReaderControls
             ButtonDetail.ButtonClick += ButtonDetail_ButtonClick;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void LoadData()
         {
             // The lists and grid are cleared before the login check, so a user who is not signed
@@ -79,7 +76,6 @@ namespace ZalbeVex.ReaderControls
             GetPackets();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetPackets()
         {
             try
@@ -113,7 +109,6 @@ namespace ZalbeVex.ReaderControls
 
         private string SELECTED_PACKETID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (lue_SelectPacket.EditValue == null)
@@ -126,7 +121,6 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetOlogies()
         {
             try
@@ -181,7 +175,6 @@ namespace ZalbeVex.ReaderControls
 
         private string SELECTED_OLOGYID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (lue_SelectOlogy.EditValue == null)
@@ -193,7 +186,6 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SearchNew()
         {
             try
@@ -223,7 +215,6 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetData()
         {
             try
@@ -305,7 +296,6 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Txt_Search_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Modifiers == Keys.None && e.KeyCode == Keys.Return)
@@ -314,19 +304,16 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Lue_Packets_EditValueChanged(object sender, EventArgs e)
         {
             GetOlogies();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void bbi_Search_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             SearchNew();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void grv_Data_CustomDrawRowIndicator(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e)
         {
             // Negative handles are not data rows, so their indicator is left unchanged. Data rows
@@ -337,7 +324,6 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ButtonDetail_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             try
@@ -369,7 +355,6 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void grv_Data_DoubleClick(object sender, EventArgs e)
         {
             // Double-clicking a row does the same as the detail button. The handler does not read
@@ -377,7 +362,6 @@ namespace ZalbeVex.ReaderControls
             ButtonDetail_ButtonClick(null, null);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void bbi_SearchNext_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // A next batch is requested only after a search has reported a total and fewer rows
@@ -391,19 +375,16 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lue_SelectPacket_EditValueChanged(object sender, EventArgs e)
         {
             GetOlogies();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lue_SelectOlogy_EditValueChanged(object sender, EventArgs e)
         {
             SearchNew();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void txt_SearchContent_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Modifiers == Keys.None && e.KeyCode == Keys.Return)
@@ -412,13 +393,11 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_Search_Click(object sender, EventArgs e)
         {
             SearchNew();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_SearchNext_Click(object sender, EventArgs e)
         {
             // Uses the same condition as the toolbar handler: a total must be known and more rows
@@ -432,7 +411,6 @@ namespace ZalbeVex.ReaderControls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -442,7 +420,6 @@ namespace ZalbeVex.ReaderControls
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             gct_Data = new DevExpress.XtraGrid.GridControl();
