@@ -51,8 +51,7 @@ namespace ZalbeVex
         {
             get
             {
-                Customer customer = CUSTOMER;
-                return customer.IsNew;
+                return CUSTOMER.IsNew;
             }
         }
 

@@ -239,8 +239,7 @@ namespace ZalbeVex.Forms
                 parameters.Add("Count", _num2.ToString());
                 // The method is async void, so the thread it was started on ends at this await.
                 // The code after it runs when the post completes.
-                RequestBook[] requestBooks = await ApiHelper.Post<RequestBook[]>(ApiHelper.API_URL + ApiHelper.API_PACKET_SEARCHBOOKBYOLOGY, parameters);
-                this.RequestBooks = requestBooks;
+                RequestBooks = await ApiHelper.Post<RequestBook[]>(ApiHelper.API_URL + ApiHelper.API_PACKET_SEARCHBOOKBYOLOGY, parameters);
                 _submit = true;
             }
             catch (Exception ex)

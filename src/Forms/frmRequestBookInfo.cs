@@ -54,10 +54,8 @@ namespace ZalbeVex.Forms
                 sendRequest.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
                 var getResponse = sendRequest.GetResponse();
                 DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestBook));
-                object getData;
                 // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
-                using (getResponse) getData = serialize.ReadObject(getResponse.GetResponseStream());
-                _book = getData as RequestBook;
+                using (getResponse) _book = serialize.ReadObject(getResponse.GetResponseStream()) as RequestBook;
                 // A failed lookup leaves _book holding the reply with Success false, and every
                 // button handler checks that flag and does nothing.
                 if (!_book.Success)
@@ -228,10 +226,9 @@ namespace ZalbeVex.Forms
                     sendRequest.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
                     var getResponse = sendRequest.GetResponse();
                     DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestBook));
-                    object getData;
+                    RequestBook book;
                     // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
-                    using (getResponse) getData = serialize.ReadObject(getResponse.GetResponseStream());
-                    RequestBook book = getData as RequestBook;
+                    using (getResponse) book = serialize.ReadObject(getResponse.GetResponseStream()) as RequestBook;
                     if (!book.Success)
                     {
                         ValriviaMessage.ShowError(book.Message);
@@ -280,10 +277,9 @@ namespace ZalbeVex.Forms
                 sendRequest.Headers.Add("Token", Authentication.IS_NOT_LOGIN ? "" : Authentication.CUSTOMER_TOKEN);
                 var getResponse = sendRequest.GetResponse();
                 DataContractJsonSerializer serialize = new DataContractJsonSerializer(typeof(RequestDownloadBook));
-                object getData;
+                RequestDownloadBook dlnBook;
                 // Disposing frees the connection, also when reading fails; Mono keeps it busy until then.
-                using (getResponse) getData = serialize.ReadObject(getResponse.GetResponseStream());
-                RequestDownloadBook dlnBook = getData as RequestDownloadBook;
+                using (getResponse) dlnBook = serialize.ReadObject(getResponse.GetResponseStream()) as RequestDownloadBook;
                 if (!dlnBook.Success)
                 {
                     ValriviaMessage.ShowError(dlnBook.Message);

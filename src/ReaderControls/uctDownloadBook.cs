@@ -84,7 +84,7 @@ namespace ZalbeVex.ReaderControls
                 lue_SelectPacket.Properties.Columns.Clear();
                 frmDataProgress frmDataProgress = new frmDataProgress();
                 frmDataProgress.CallMethod(ZalbeVex.Forms.FormMethods.uctDownloadBook_GetPackets);
-                ((Form)frmDataProgress).ShowDialog();
+                frmDataProgress.ShowDialog();
                 if (frmDataProgress._submit)
                 {
                     DataView dataView = new DataView(frmDataProgress._dtData1)
@@ -129,12 +129,12 @@ namespace ZalbeVex.ReaderControls
                 lue_SelectOlogy.Properties.Columns.Clear();
                 // Without a packet the field list stays empty. The search that would follow is
                 // also skipped, because SearchNew checks for "-".
-                if (!(SELECTED_PACKETID == "-"))
+                if (SELECTED_PACKETID != "-")
                 {
                     frmDataProgress frmDataProgress = new frmDataProgress();
                     frmDataProgress._str1 = SELECTED_PACKETID;
                     frmDataProgress.CallMethod(ZalbeVex.Forms.FormMethods.uctDownloadBook_GetOlogies);
-                    ((Form)frmDataProgress).ShowDialog();
+                    frmDataProgress.ShowDialog();
                     if (frmDataProgress._submit)
                     {
                         DataTable dt = frmDataProgress._dtData1;
@@ -204,7 +204,7 @@ namespace ZalbeVex.ReaderControls
                 lbl_SearchResult.Text = "0 tài liệu";
                 // State is reset even when no search runs, so the grid and the Next button are
                 // cleared for a logged-out user or when no packet is chosen.
-                if (!Authentication.IS_NOT_LOGIN && !(_currentPacketId == "-"))
+                if (!Authentication.IS_NOT_LOGIN && _currentPacketId != "-")
                 {
                     GetData();
                 }
@@ -226,7 +226,7 @@ namespace ZalbeVex.ReaderControls
                 frmDataProgress._num1 = _currentIndex;
                 frmDataProgress._num2 = _count;
                 frmDataProgress.CallMethod(ZalbeVex.Forms.FormMethods.uctDownloadBook_SearchBook);
-                ((Form)frmDataProgress).ShowDialog();
+                frmDataProgress.ShowDialog();
                 if (frmDataProgress._submit)
                 {
                     RequestBook[] requestBooks = frmDataProgress.RequestBooks;
@@ -334,7 +334,7 @@ namespace ZalbeVex.ReaderControls
                     int bookId = Convert.ToInt32(dataRowView["BookID"].ToString());
                     frmRequestBookInfo frmRequestBookInfo = new frmRequestBookInfo();
                     frmRequestBookInfo.LoadData(bookId, _currentPacketId);
-                    ((Form)frmRequestBookInfo).ShowDialog();
+                    frmRequestBookInfo.ShowDialog();
                     if (frmRequestBookInfo._submit)
                     {
                         // The details dialog may have downloaded a book, so every loaded row is
@@ -470,10 +470,7 @@ namespace ZalbeVex.ReaderControls
             lue_SelectPacket.Name = "lue_SelectPacket";
             lue_SelectPacket.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 14.25f);
             lue_SelectPacket.Properties.Appearance.Options.UseFont = true;
-            DevExpress.XtraEditors.Controls.EditorButton[] buttons = new DevExpress.XtraEditors.Controls.EditorButton[1];
-            DevExpress.XtraEditors.Controls.EditorButton editorButton = new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo);
-            buttons[0] = editorButton;
-            lue_SelectPacket.Properties.Buttons.AddRange(buttons);
+            lue_SelectPacket.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             lue_SelectPacket.Properties.NullText = "[Danh Sách Gói]";
             lue_SelectPacket.Size = new System.Drawing.Size(227, 30);
             lue_SelectPacket.TabIndex = 4;
@@ -482,10 +479,7 @@ namespace ZalbeVex.ReaderControls
             lue_SelectOlogy.Name = "lue_SelectOlogy";
             lue_SelectOlogy.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 14.25f);
             lue_SelectOlogy.Properties.Appearance.Options.UseFont = true;
-            DevExpress.XtraEditors.Controls.EditorButton[] buttons2 = new DevExpress.XtraEditors.Controls.EditorButton[1];
-            editorButton = new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo);
-            buttons2[0] = editorButton;
-            lue_SelectOlogy.Properties.Buttons.AddRange(buttons2);
+            lue_SelectOlogy.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             lue_SelectOlogy.Properties.NullText = "[Danh Sách Ngành]";
             lue_SelectOlogy.Size = new System.Drawing.Size(275, 30);
             lue_SelectOlogy.TabIndex = 5;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Net.Http;
 using System.Globalization;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
 using ZalbeVex.Forms;
@@ -28,11 +27,10 @@ namespace ZalbeVex.ReaderControls
                 frmLogin.me.btn_Message.Text = "đang đăng nhập...";
 
                 string authority = string.Format(CultureInfo.InvariantCulture, Authentication.AAD_AADInstance, Authentication.AAD_Tenant);
-                HttpClient httpClient = new HttpClient();
                 AuthenticationContext authContext = new AuthenticationContext(authority, false);
                 AuthenticationResult result = await authContext.AcquireTokenAsync(Authentication.AAD_TodoListResourceId, Authentication.AAD_CLIENTID, new Uri(Authentication.AAD_RedirectUri), new PlatformParameters(PromptBehavior.Always));
                 string email = result.UserInfo.DisplayableId;
-                frmLogin.me.btn_Message.Text = email.ToString();
+                frmLogin.me.btn_Message.Text = email;
                 CustomerLoginWithEmail(email, Authentication.ACCOUNTTYPE_STUDENT);
             }
             catch (Exception ex)
@@ -50,11 +48,10 @@ namespace ZalbeVex.ReaderControls
                 frmLogin.me.btn_Message.Text = "đang đăng nhập...";
 
                 string authority = Authentication.TFS_Authority;
-                HttpClient httpClient = new HttpClient();
                 AuthenticationContext authContext = new AuthenticationContext(authority, false);
                 AuthenticationResult result = await authContext.AcquireTokenAsync(Authentication.TFS_TodoListResourceId, Authentication.TFS_ClientId, new Uri(Authentication.TFS_RedirectUri), new PlatformParameters(PromptBehavior.Always));
                 string email = result.UserInfo.DisplayableId;
-                frmLogin.me.btn_Message.Text = email.ToString();
+                frmLogin.me.btn_Message.Text = email;
                 CustomerLoginWithEmail(email, Authentication.ACCOUNTTYPE_PROFESSOR);
             }
             catch (Exception ex)
