@@ -366,10 +366,10 @@ namespace ZalbeVex
         {
             try
             {
-                using (System.Diagnostics.Process YourProcess = new System.Diagnostics.Process())
+                using (System.Diagnostics.Process process = new System.Diagnostics.Process())
                 {
-                    YourProcess.StartInfo.FileName = fileLocation;
-                    YourProcess.Start();
+                    process.StartInfo.FileName = fileLocation;
+                    process.Start();
                 }
             }
             catch (Exception ex)

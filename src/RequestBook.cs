@@ -42,17 +42,17 @@ namespace ZalbeVex
         /// </summary>
         public static DataTable GetBookTable(RequestBook[] books)
         {
-            DataTable dik = new DataTable();
+            DataTable dataTable = new DataTable();
             // Columns are matched by position in the Rows.Add call below, so adding, removing or
             // reordering a column here needs the same change there.
-            dik.Columns.Add("RowNumber", typeof(int));
-            dik.Columns.Add("BookID", typeof(int));
-            dik.Columns.Add("Title", typeof(string));
-            dik.Columns.Add("Author", typeof(string));
-            dik.Columns.Add("PublishYear", typeof(string));
-            dik.Columns.Add("Pages", typeof(int));
-            dik.Columns.Add("BookCover", typeof(string));
-            dik.Columns.Add("TotalBooks", typeof(int));
+            dataTable.Columns.Add("RowNumber", typeof(int));
+            dataTable.Columns.Add("BookID", typeof(int));
+            dataTable.Columns.Add("Title", typeof(string));
+            dataTable.Columns.Add("Author", typeof(string));
+            dataTable.Columns.Add("PublishYear", typeof(string));
+            dataTable.Columns.Add("Pages", typeof(int));
+            dataTable.Columns.Add("BookCover", typeof(string));
+            dataTable.Columns.Add("TotalBooks", typeof(int));
             // A null array, or a failing row, ends the loop without an error. The caller then gets
             // the table with only the rows added before that point, or with no rows.
             try
@@ -60,12 +60,12 @@ namespace ZalbeVex
                 // A null element throws on its first property read and stops the loop at that
                 // book.
                 foreach (RequestBook book in books)
-                    dik.Rows.Add(book.RowNumber, book.BookID, book.Title, book.Author, book.PublishYear,
+                    dataTable.Rows.Add(book.RowNumber, book.BookID, book.Title, book.Author, book.PublishYear,
                         book.Pages, book.BookCover, book.TotalBooks);
             }
             catch
             { }
-            return dik;
+            return dataTable;
         }
     }
 }

@@ -354,7 +354,7 @@ namespace ZalbeVex.Forms
         {
             // Escape with no modifier closes the form from inside the browser, which otherwise
             // takes the key itself.
-            if (e.Modifiers == 0 && e.KeyCode == Keys.Escape)
+            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Escape)
                 btn_Close_Click(null, null);
         }
 
@@ -364,7 +364,7 @@ namespace ZalbeVex.Forms
         /// </summary>
         private void TestKey(object sender, KeyEventArgs e)
         {
-            if (e.Modifiers == 0 && e.KeyCode == Keys.Escape)
+            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Escape)
                 btn_Close_Click(null, null);
         }
     }

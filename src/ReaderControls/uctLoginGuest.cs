@@ -61,7 +61,7 @@ namespace ZalbeVex.ReaderControls
 
         private void TestKey(object sender, KeyEventArgs e)
         {
-            if (e.Modifiers == 0 && e.KeyCode == Keys.Escape)
+            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Escape)
                 frmLogin.me.CloseForm();
         }
 
